@@ -12,6 +12,23 @@ namespace IPTVStreamPlayer.Model
         public ServerInfo server_info;
     }
 
+    public class UserInfo
+    {
+    }
+
+    public class ServerInfo
+    {
+    }
+
+    public class AvailableChannels   //get_live_streams
+    {
+        public int num { get; set; }
+        public string name { get; set; }
+        public string stream_icon { get; set; }
+        public int stream_id { get; set; }
+        public int tv_archive { get; set; }
+    }
+
     public class LiveCategory   //Category
     {
         [AutoIncrement, PrimaryKey]
@@ -86,6 +103,14 @@ namespace IPTVStreamPlayer.Model
     public class CatchupData   //CatchupData
     {
         public List<CatchupClass> epg_listings { get; set; }
+    }
+
+    public class CatchupClass   //epg_listings
+    {
+        public string title { get; set; }
+        public string start { get; set; }
+        public string end { get; set; }
+        public int has_archive { get; set; }
     }
 
     public class MovieInfoData
