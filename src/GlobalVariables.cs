@@ -11,6 +11,7 @@ namespace IPTVStreamPlayer
     public static class GlobalVariables
     {
         public static string recExt = ".ts";
+        static HttpClient client = new HttpClient();
 
         /// <summary>
         /// Fills {0} with the provider's address, {1} with the username and {2} with the password.
@@ -23,7 +24,7 @@ namespace IPTVStreamPlayer
 
         public static T PlayerApi<T>(Context context, string action)
         {
-            string json = new HttpClient().GetStringAsync(Address(context, "{0}/player_api.php?username={1}&password={2}&action=" + action)).Result;
+            string json = client.GetStringAsync(Address(context, "{0}/player_api.php?username={1}&password={2}&action=" + action)).Result;
             return JsonConvert.DeserializeObject<T>(json);
         }
     }
