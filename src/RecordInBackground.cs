@@ -58,7 +58,7 @@ namespace IPTVStreamPlayer
 
         protected override void OnPostExecute([AllowNull] string result)
         {
-            notificationBuilder.SetContentText("Recording Completed");
+            notificationBuilder.SetContentText(result == null ? "Recording Completed" : "Recording Failed: " + result);
             // Zero max with indeterminate false removes the progress bar from the completed
             // notification.
             notificationBuilder.SetProgress(0, 0, false);
@@ -78,6 +78,8 @@ namespace IPTVStreamPlayer
                 Directory.CreateDirectory(path);
             }
             string fileLoc = System.IO.Path.Combine(path, @params[2] + "_" + DateTime.Now.ToString("yyyy_MMM_dd_HH_mm_ss") + GlobalVariables.recExt);
+            Java.IO.InputStream input = null;
+            Java.IO.OutputStream output = null;
             try
             {
                 int count;
@@ -87,8 +89,8 @@ namespace IPTVStreamPlayer
                 conexion.Connect();
                 int lenghtOfFile = conexion.ContentLength;
 
-                Java.IO.InputStream input = new Java.IO.BufferedInputStream(url.OpenStream(), BIT_RATE);
-                Java.IO.OutputStream output = new Java.IO.FileOutputStream(fileLoc);
+                input = new Java.IO.BufferedInputStream(url.OpenStream(), BIT_RATE);
+                output = new Java.IO.FileOutputStream(fileLoc);
                 byte[] data = new byte[bufferSize*10];
                 long total = 0;
                 // Read returns -1 only when the server ends the stream, so recording lasts until
@@ -102,12 +104,15 @@ namespace IPTVStreamPlayer
                 }
 
                 output.Flush();
-                output.Close();
-                input.Close();
             }
             catch (Exception exception)
             {
-                string a = exception.Message;
+                return exception.Message;
+            }
+            finally
+            {
+                output?.Close();
+                input?.Close();
             }
             return null;
         }

@@ -43,6 +43,9 @@ public class CatchupTests
         var notifications = ((NotificationManager)Application.Context.GetSystemService(Context.NotificationService)).Notifications;
         Assert.True(SpinWait.SpinUntil(() => notifications[100].Text == "Recording Completed", 10000));
         Assert.Equal(15 * 1024, new FileInfo(Directory.GetFiles(recordings, "Weather_*.ts").Single()).Length);
+        server.Login("wrong");
+        programmes[0].PerformClick();
+        Assert.True(SpinWait.SpinUntil(() => notifications[100].Text?.StartsWith("Recording Failed") == true, 10000));
     }
 
     [Fact]
