@@ -14,11 +14,11 @@ namespace IPTVStreamPlayer.Adapters
     {
         Android.Content.Context context;
         RecyclerView recview;
-        List<ShowList> availableChannels = new List<ShowList>();
+        List<ShowList> showLists = new List<ShowList>();
 
-        public AdapterCatchupDateRecycler(Android.Content.Context _context, RecyclerView _recview, List<ShowList> _availableChannels)
+        public AdapterCatchupDateRecycler(Android.Content.Context _context, RecyclerView _recview, List<ShowList> _showLists)
         {
-            availableChannels = _availableChannels;
+            showLists = _showLists;
             context = _context;
             recview = _recview;
         }
@@ -27,7 +27,7 @@ namespace IPTVStreamPlayer.Adapters
         {
             get
             {
-                return availableChannels.Count;
+                return showLists.Count;
             }
         }
 
@@ -35,8 +35,8 @@ namespace IPTVStreamPlayer.Adapters
         {
             CatchupDateRecyclerViewHolder catchupDateRecyclerViewHolder = holder as CatchupDateRecyclerViewHolder;
             catchupDateRecyclerViewHolder.txtChannel.Text = "";
-            catchupDateRecyclerViewHolder.txtChannel.Text = availableChannels[position].title;
-            catchupDateRecyclerViewHolder.txtTIme.Text = availableChannels[position].fromto;
+            catchupDateRecyclerViewHolder.txtChannel.Text = showLists[position].title;
+            catchupDateRecyclerViewHolder.txtTIme.Text = showLists[position].fromto;
 
             // Rows are recycled, so a plain += would stack one more handler on each rebind;
             // removing first keeps exactly one per view.
