@@ -68,10 +68,7 @@ namespace IPTVStreamPlayer.Adapters
         {
             LayoutInflater inflater = LayoutInflater.From(parent.Context);
             View itemView = inflater.Inflate(Resource.Layout.CatchupRowLayout, parent, false);
-
-            CatchupRecyclerViewHolder viewHolder = new CatchupRecyclerViewHolder(itemView);
-            return viewHolder;
-
+            return new CatchupRecyclerViewHolder(itemView);
         }
     }
 }
