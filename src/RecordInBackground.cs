@@ -37,7 +37,7 @@ namespace IPTVStreamPlayer
                 .SetAutoCancel(true);
             // Channels exist only from API 26; the channel must be created before the first Notify
             // or the notification is not shown there.
-            if ((int)Build.VERSION.SdkInt >= 26)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 NotificationChannel channel = new NotificationChannel(CHANNEL_ID, "name", NotificationImportance.Low);
                 notificationManager.CreateNotificationChannel(channel);

@@ -122,11 +122,13 @@ namespace Android.OS
 {
     public class Bundle { }
 
+    public enum BuildVersionCodes { O = 26 }
+
     public static class Build
     {
         public static class VERSION
         {
-            public static int SdkInt = 35;
+            public static BuildVersionCodes SdkInt = (BuildVersionCodes)35;
         }
     }
 
