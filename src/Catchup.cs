@@ -28,9 +28,9 @@ namespace IPTVStreamPlayer
             {
                 availableChannels = GlobalVariables.PlayerApi<List<AvailableChannels>>(this, "get_live_streams").Where(x => x.tv_archive == 1).ToList();
             }
-            catch (Exception exception)
+            catch (Exception)
             {
-                string a = exception.Message;
+                // A failed load leaves the list empty.
             }
             recview.SetAdapter(new AdapterCatchupRecycler(this, recview, availableChannels));
         }

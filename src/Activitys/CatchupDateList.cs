@@ -40,9 +40,9 @@ namespace IPTVStreamPlayer.Activitys
                     });
                 }
             }
-            catch (Exception exception)
+            catch (Exception)
             {
-                string a = exception.Message;
+                // A failed load leaves the list empty.
             }
             recview.SetAdapter(new AdapterCatchupDateRecycler(this, recview, showLists));
         }
